@@ -43,7 +43,7 @@ public class ScriptTests {
 	[Fact]
 	public void LevelSelectAd() {
 		new GameObject().AddComponent<AppChair>();
-		foreach(string level in new[] { "helicopter select", "levelselectingstyle", "level1", "levelselectingstyle" })
+		foreach(string level in new[] { "helicopter select", "levelselectingstyle", "MainMenu", "levelselectingstyle", "level1", "levelselectingstyle" })
 			Application.LoadLevel(level);
 		Assert.Equal(1, Ads());
 	}

@@ -87,7 +87,7 @@ public class AppChair : MonoBehaviour {
 			return;
 		
 		// Only the level selection scene triggers this ad, and it bypasses the cooldown.
-		if (currentScene == "levelselectingstyle" && prevScene != "Mainmenu" && prevScene != "helicopter select"){
+		if (currentScene == "levelselectingstyle" && prevScene != "MainMenu" && prevScene != "helicopter select"){
 			ShowAd();
 		}
 	}
