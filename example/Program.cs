@@ -7,7 +7,8 @@ PropellerRotatedownsideup downsideup = new GameObject().AddComponent<PropellerRo
 propeller.angleRotationSpeed = downsideup.angleRotationSpeed = 90;
 propeller.angleOffset = 30;
 Play(2);
-Console.WriteLine("Propeller at " + 2 * MathF.Acos(propeller.transform.localRotation.w) * 180 / MathF.PI + " degrees");
+foreach(MonoBehaviour spinner in new MonoBehaviour[] { propeller, downsideup })
+	Debug.Log(spinner + " at " + 2 * MathF.Acos(spinner.transform.localRotation.w) * 180 / MathF.PI + " degrees");
 Play(2);
 foreach(string level in new[] { "MainMenu", "helicopter select", "levelselectingstyle", "level1" })
 	Application.LoadLevel(level);
@@ -21,7 +22,7 @@ Resume();
 void Play(float seconds) {
 	for(float end = Time.time + seconds; Time.time < end;)
 		Application.PlayFrame(0.25f);
-	Console.WriteLine("t = " + Time.time + " s");
+	Debug.Log("t = " + Time.time + " s");
 }
 
 void Resume() {

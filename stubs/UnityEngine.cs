@@ -52,8 +52,7 @@ namespace UnityEngine {
 
 		internal void ResumeCoroutines() {
 			foreach(IEnumerator routine in routines.ToArray()) {
-				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				if(routines.Contains(routine) && (wait == null || Time.time >= wait.until) && !routine.MoveNext())
+				if(routines.Contains(routine) && !(routine.Current is WaitForSeconds wait && Time.time < wait.until) && !routine.MoveNext())
 					routines.Remove(routine);
 			}
 		}
@@ -65,7 +64,7 @@ namespace UnityEngine {
 
 	public struct Vector3 {
 		public float x, y, z;
-		public static Vector3 up = new Vector3 { y = 1 };
+		public static Vector3 up = new() { y = 1 };
 	}
 
 	public struct Quaternion {
@@ -73,7 +72,7 @@ namespace UnityEngine {
 
 		public static Quaternion AngleAxis(float angle, Vector3 axis) {
 			float half = angle * MathF.PI / 360, scale = MathF.Sin(half) / MathF.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
-			return new Quaternion { x = axis.x * scale, y = axis.y * scale, z = axis.z * scale, w = MathF.Cos(half) };
+			return new() { x = axis.x * scale, y = axis.y * scale, z = axis.z * scale, w = MathF.Cos(half) };
 		}
 	}
 
