@@ -58,6 +58,7 @@ public class AppChair : MonoBehaviour {
 		// Stopping all coroutines also cancels a pending first-ad wait, so an ad shown early
 		// suppresses the launch ad.
 		StopAllCoroutines();
+		firstShown = true;
 		StartCoroutine(SafetyTimer());
 	}
 	
@@ -93,7 +94,7 @@ public class AppChair : MonoBehaviour {
 	}
 	
 	void OnApplicationPause(bool pause) {
-		// Resume ads wait until the launch delay has elapsed.
+		// Resume ads wait until the first ad is shown.
 		if (!firstShown)
 			return;
 		
